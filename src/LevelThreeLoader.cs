@@ -1,0 +1,16 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Waits 5 seconds, then loads the scene "Livello-3".
+/// </summary>
+[Serializable]
+public class LevelThreeLoader : MonoBehaviour
+{
+    public virtual IEnumerator Start()
+    {
+        yield return new WaitForSeconds(5f);
+        Application.LoadLevel("Livello-3");
+    }
+}

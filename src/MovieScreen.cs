@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class MovieScreen : MonoBehaviour
+{
+    public MovieTexture movTexture;
+    public AudioClip movAudio;
+    public virtual void OnGUI()
+    {
+        // Stretches the movie over the whole screen, ignoring its aspect ratio.
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), movTexture, ScaleMode.StretchToFill);
+        movTexture.Play();
+        audio.clip = movAudio;
+        audio.Play();
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Same as the other R-key respawns, but uses the third respawn point.
+/// </summary>
+[Serializable]
+public class RespawnAtPointC : MonoBehaviour
+{
+    public virtual void Update()
+    {
+        if (Input.GetKeyDown("r"))
+        {
+            // Clears the x and z quaternion components, re-reading the rotation between steps.
+            Quaternion rotation = transform.rotation;
+            rotation.z = 0;
+            transform.rotation = rotation;
+            rotation = transform.rotation;
+            rotation.x = 0;
+            transform.rotation = rotation;
+            // This position is the same one used by RespawnAtPointD.
+            transform.position = new Vector3(878.3f, 97.3f, 872.9f);
+            rigidbody.velocity = Vector3.zero;
+            rigidbody.drag = 0;
+            rigidbody.angularVelocity = Vector3.zero;
+        }
+    }
+}

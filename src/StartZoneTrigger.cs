@@ -1,0 +1,68 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// When the player enters this zone, it is sent back to the first respawn point with a fixed
+/// heading. A message is shown and a sound plays.
+/// </summary>
+[Serializable]
+public class StartZoneTrigger : MonoBehaviour
+{
+    public GUIText Text;
+    private bool starttime;
+    public AudioClip pickup;
+
+    public virtual void Start()
+    {
+        // The message stays hidden until the player enters the zone.
+        Text.enabled = false;
+    }
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        // Only objects tagged "Player" are affected, so coins and other colliders pass through.
+        if (other.tag == "Player")
+        {
+            Text.enabled = true;
+            other.transform.position = new Vector3(800.7f, 102.4f, 637.5f);
+            // The y angle sets the facing direction after the respawn.
+            other.transform.rotation = Quaternion.Euler(0, 319.6655f, 0);
+            other.rigidbody.velocity = Vector3.zero;
+            other.rigidbody.angularVelocity = Vector3.zero;
+            // These two lines act on this zone's own rigidbody, not on the player's.
+            rigidbody.isKinematic = true;
+            rigidbody.isKinematic = false;
+            Quaternion rotation = other.transform.rotation;
+            rotation.z = 0;
+            other.transform.rotation = rotation;
+            rotation = other.transform.rotation;
+            rotation.x = 0;
+            other.transform.rotation = rotation;
+            // Lifts the player one unit along its local up axis.
+            other.transform.Translate(0, 1, 0);
+            // The high drag slows the player quickly after it reappears. The R-key respawn scripts
+            // set drag back to 0.
+            other.rigidbody.drag = 10;
+            audio.PlayOneShot(pickup, 1.0f);
+        }
+    }
+
+    /// <summary>
+    /// Runs as a coroutine. It clears the x and z rotation again after 2 seconds, then hides the
+    /// message 3 seconds later.
+    /// </summary>
+    public virtual IEnumerator OnTriggerExit(Collider other)
+    {
+        yield return new WaitForSeconds(2f);
+        Quaternion rotation = other.transform.rotation;
+        rotation.z = 0;
+        other.transform.rotation = rotation;
+        rotation = other.transform.rotation;
+        rotation.x = 0;
+        other.transform.rotation = rotation;
+        other.transform.Translate(0, 1, 0);
+        yield return new WaitForSeconds(3f);
+        Text.enabled = false;
+    }
+}
