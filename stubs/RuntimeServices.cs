@@ -1,0 +1,14 @@
+// Stand-in for Boo's runtime (Boo.Lang.Runtime), not Boo itself: only the member that src/ calls.
+namespace Boo.Lang.Runtime
+{
+    public static class RuntimeServices
+    {
+        /// <summary>
+        /// Boo's + on a string and any value: the two joined as text.
+        /// </summary>
+        public static string op_Addition(string lhs, object rhs)
+        {
+            return lhs + rhs;
+        }
+    }
+}
