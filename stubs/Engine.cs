@@ -48,7 +48,7 @@ namespace UnityEngine
             }
             foreach (Routine routine in routines.ToList())
             {
-                if (routine.due <= time + 1e-6 && Objects.Contains(routine.owner.gameObject))
+                if (Due(routine.due))
                 {
                     Resume(routine);
                 }
@@ -57,7 +57,7 @@ namespace UnityEngine
             {
                 Send(script, "OnGUI");
             }
-            foreach (var doom in doomed.Where(doom => doom.due <= time + 1e-6).ToList())
+            foreach (var doom in doomed.Where(doom => Due(doom.due)).ToList())
             {
                 doomed.Remove(doom);
                 Objects.Remove(doom.obj as GameObject);
@@ -110,9 +110,17 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>
+        /// Frames add up in floats, so a time within a microsecond counts as reached.
+        /// </summary>
+        static bool Due(double due)
+        {
+            return due <= time + 1e-6;
+        }
+
         static List<MonoBehaviour> Scripts()
         {
-            return Objects.ToList().SelectMany(obj => obj.components.OfType<MonoBehaviour>()).Where(script => script.enabled).ToList();
+            return Objects.SelectMany(obj => obj.components.OfType<MonoBehaviour>()).Where(script => script.enabled).ToList();
         }
 
         /// <summary>
