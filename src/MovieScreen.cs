@@ -11,7 +11,11 @@ public class MovieScreen : MonoBehaviour
         // Stretches the movie over the whole screen, ignoring its aspect ratio.
         GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), movTexture, ScaleMode.StretchToFill);
         movTexture.Play();
-        audio.clip = movAudio;
-        audio.Play();
+        // Starts the sound only when it is not playing, so each call does not restart it.
+        if (!audio.isPlaying)
+        {
+            audio.clip = movAudio;
+            audio.Play();
+        }
     }
 }

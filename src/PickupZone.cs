@@ -43,6 +43,10 @@ public class PickupZone : MonoBehaviour
 
     public virtual IEnumerator OnTriggerExit(Collider other)
     {
+        if (other.tag != "Player")
+        {
+            yield break;
+        }
         // Clears the tilt and lifts again two seconds after leaving; the text hides three seconds
         // later, five in all.
         yield return new WaitForSeconds(2.0f);

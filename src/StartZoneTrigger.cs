@@ -54,6 +54,10 @@ public class StartZoneTrigger : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerExit(Collider other)
     {
+        if (other.tag != "Player")
+        {
+            yield break;
+        }
         yield return new WaitForSeconds(2f);
         Quaternion rotation = other.transform.rotation;
         rotation.z = 0;

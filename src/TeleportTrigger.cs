@@ -47,10 +47,13 @@ public class TeleportTrigger : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Unity runs this as a coroutine because it returns IEnumerator. There is no tag check, so any
-	/// collider that leaves starts it.
+	/// Unity runs this as a coroutine because it returns IEnumerator. Only the player leaving starts
+	/// its work.
 	/// </summary>
 	public IEnumerator OnTriggerExit(Collider other) {
+		if (other.tag != "Player") {
+			yield break;
+		}
 		yield return new WaitForSeconds(2);
 		int wut = 0;
 		

@@ -52,6 +52,10 @@ public class ZoneThreeTrigger : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerExit(Collider other)
     {
+        if (other.tag != "Player")
+        {
+            yield break;
+        }
         yield return new WaitForSeconds(2f);
         Quaternion rotation = other.transform.rotation;
         rotation.z = 0;

@@ -237,18 +237,19 @@ namespace UnityEngine
     {
         public float volume = 1;
         public AudioClip clip;
-        AudioClip playing;
 
         /// <summary>
-        /// Says so only when the source starts a clip, not while it goes on playing it.
+        /// Clips have no length here, so once started a source goes on playing.
+        /// </summary>
+        public bool isPlaying;
+
+        /// <summary>
+        /// Starts the clip from its beginning, even when it is already playing.
         /// </summary>
         public void Play()
         {
-            if (playing != clip)
-            {
-                Console.WriteLine(name + " plays " + clip.name);
-            }
-            playing = clip;
+            Console.WriteLine(name + " plays " + clip.name);
+            isPlaying = true;
         }
 
         public void PlayOneShot(AudioClip clip)

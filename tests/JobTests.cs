@@ -185,6 +185,7 @@ public class JobTests
         screen.movTexture = new MovieTexture { name = "movie" };
         screen.movAudio = new AudioClip { name = "soundtrack" };
         Engine.Frame(0.02f);
+        Engine.Frame(0.02f);
         Assert.Equal("GUI draws movie at (0, 0, 1024, 768) StretchToFill\nmovie starts playing\nScreen plays soundtrack\n", printed.ToString());
         Assert.Same(screen.movAudio, screen.audio.clip);
     }
