@@ -24,16 +24,13 @@ public class TeleportTrigger : MonoBehaviour {
 			
 			this.rigidbody.isKinematic = true;
 			this.rigidbody.isKinematic = false;
-			int wut = 0;
+			var rotation = other.transform.rotation;
+			rotation.z = 0;
+			other.transform.rotation = rotation;
 			
-       		var gz = other.transform.rotation;
-        	gz.z = wut;
-			other.transform.rotation = gz;
-			
-			var gy = 0;
-			var gg = other.transform.rotation;
-        	gg.x = gy;
-			other.transform.rotation = gg;
+			rotation = other.transform.rotation;
+			rotation.x = 0;
+			other.transform.rotation = rotation;
 
         	// Translate works in local space by default, so this lifts the vehicle one unit along
         	// its own up axis.
@@ -55,16 +52,13 @@ public class TeleportTrigger : MonoBehaviour {
 			yield break;
 		}
 		yield return new WaitForSeconds(2);
-		int wut = 0;
+		var rotation = other.transform.rotation;
+		rotation.z = 0;
+		other.transform.rotation = rotation;
 		
-       var gz = other.transform.rotation;
-        gz.z = wut;
-		other.transform.rotation = gz;
-		
-		var gy = 0;
-		var gg = other.transform.rotation;
-        gg.x = gy;
-		other.transform.rotation = gg;
+		rotation = other.transform.rotation;
+		rotation.x = 0;
+		other.transform.rotation = rotation;
 
         other.transform.Translate(0.0f, 1.0f, 0.0f);
 
